@@ -1,0 +1,9 @@
+/// <summary>
+/// Members are lowercase, so ToString yields lowercase text such as "large".
+/// </summary>
+public enum FB_ProfileImageSize {
+	large,
+	normal,
+	small,
+	square
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// STATE_UNLOCKED is 0, so an unset field reads as unlocked.
+/// </summary>
+public enum GPAchievementState  { 
+	STATE_UNLOCKED = 0,
+	STATE_REVEALED = 1,
+	STATE_HIDDEN = 2
+}

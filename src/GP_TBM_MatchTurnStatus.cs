@@ -1,0 +1,9 @@
+/// <summary>
+/// MATCH_TURN_STATUS_INVITED is 0 and therefore the default of an unset field.
+/// </summary>
+public enum GP_TBM_MatchTurnStatus { 
+	MATCH_TURN_STATUS_INVITED = 0, 
+	MATCH_TURN_STATUS_MY_TURN = 1,
+	MATCH_TURN_STATUS_THEIR_TURN = 2,
+	MATCH_TURN_STATUS_COMPLETE = 3
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Most-recent-first is 0, the default when no order is set.
+/// </summary>
+public enum GP_TBM_MatchesSortOrder { 
+	SORT_ORDER_MOST_RECENT_FIRST = 0, 
+	SORT_ORDER_SOCIAL_AGGREGATION = 1
+}
