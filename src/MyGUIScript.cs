@@ -336,8 +336,8 @@ public class MyGUIScript : MonoBehaviour
 		{
 				// The rope and the crane are stopped before control passes to the truck, so they
 				// do not keep moving while unattended.
-				GameObject.FindWithTag ("Rope").GetComponent<QuickRope2> ().RopeYukari (false);
-				GameObject.FindWithTag ("Rope").GetComponent<QuickRope2> ().RopeAsagi (false);
+				GameObject.FindWithTag ("Rope").GetComponent<RopeUpDownControl> ().RopeYukari (false);
+				GameObject.FindWithTag ("Rope").GetComponent<RopeUpDownControl> ().RopeAsagi (false);
 				GameObject.FindWithTag ("Crane").GetComponent<CraneControl> ().CraneMove ("dur");
 
 				CrateActivate (cloneobje, true);

@@ -1,0 +1,7 @@
+// Stand-in for the vehicle package's DashBoard.
+using UnityEngine;
+
+public class DashBoard : MonoBehaviour
+{
+	public float speedoMeterDimension;
+}
