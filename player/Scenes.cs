@@ -99,6 +99,7 @@ public static class Scenes
 		var panel = Make("MoreGamesPanel");
 		var loadXml = panel.AddComponent<LoadXML>();
 		loadXml.thisGameName = "Harbour Crane";
+		loadXml.RecomendedGames = new System.Collections.Generic.List<LoadXML.moreGamesLnks>();
 		panel.AddComponent<GEAnim>();
 		panel.AddComponent<RawImage>();
 		var link = panel.AddComponent<Button>();

@@ -218,7 +218,16 @@ namespace UnityEngine
             public bool Step()
             {
                 frame = Engine.frame;
-                if (!it.MoveNext()) return false;
+                try
+                {
+                    if (!it.MoveNext()) return false;
+                }
+                catch (Exception e)
+                {
+                    // As in Unity, the error is logged and the coroutine ends.
+                    Debug.LogError(e.GetType().Name + ": " + e.Message + " in " + owner.GetType().Name);
+                    return false;
+                }
                 if (it.Current is WaitForSeconds) until = Time.time + ((WaitForSeconds)it.Current).seconds;
                 return true;
             }
