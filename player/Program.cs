@@ -109,7 +109,7 @@ public static class Program
 			foreach (var source in go.GetComponents<AudioSource>())
 			{
 				if (source.isPlaying) screen.AppendLine("music: " + source.clip.name);
-				if (source.oneShot != null && source.oneShotTime >= Time.time - 0.02f * Time.timeScale)
+				if (source.oneShot != null && source.oneShotTime >= Time.time - 0.02f * Time.timeScale - 1e-4f)
 					screen.AppendLine("sound: " + source.oneShot.name + " at volume " + source.oneShotVolume);
 			}
 		}

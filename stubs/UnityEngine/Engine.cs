@@ -23,7 +23,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Tuple<AsyncOperation, int, bool>> loads = new List<Tuple<AsyncOperation, int, bool>>();
         static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
-        static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static double clock;
         static int frame;
 
@@ -271,7 +271,7 @@ namespace UnityEngine
 
         static MethodInfo Method(Type type, string name)
         {
-            var key = Tuple.Create(type, name);
+            var key = (type, name);
             MethodInfo m;
             if (methods.TryGetValue(key, out m)) return m;
             for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
