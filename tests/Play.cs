@@ -35,12 +35,14 @@ public abstract class Play
 	}
 
 	/// <summary>What the console got while the commands ran.</summary>
-	protected static string Printed(params string[] commands)
+	protected static string Printed(params string[] commands) { return Printed(() => Do(commands)); }
+
+	protected static string Printed(Action run)
 	{
 		var console = Console.Out;
 		var printed = new StringWriter();
 		Console.SetOut(printed);
-		try { Do(commands); }
+		try { run(); }
 		finally { Console.SetOut(console); }
 		return printed.ToString();
 	}
