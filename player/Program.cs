@@ -21,6 +21,8 @@ public static class Program
 	public static void Start()
 	{
 		Engine.Reset();
+		Screen.width = 1280;
+		Screen.height = 720;
 		Engine.RegisterScene(0, Scenes.Menu);
 		Engine.RegisterScene(1, Scenes.Game);
 		Application.LoadLevel(0);

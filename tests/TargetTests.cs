@@ -34,7 +34,7 @@ public class TargetTests : Play
 			Do("wait 0.1");
 			Vector3 p = target.transform.position;
 			Assert.InRange(Across(p), range.Item2, range.Item3);
-			Near(-new Vector3(p.x, 0, p.z).normalized, target.transform.forward);
+			Near(new Vector3(-p.x, 0, -p.z).normalized, target.transform.forward);
 			if (range.Item1 == typeof(BirdTargetPositioning)) Assert.InRange(p.y, 0f, 6f);
 			else Assert.Equal(0, p.y);
 		}

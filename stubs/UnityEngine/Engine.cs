@@ -317,10 +317,11 @@ namespace UnityEngine
         public static float timeScale { get; set; }
     }
 
+    /// <summary>The player sets its size.</summary>
     public static class Screen
     {
-        public static int width = 1280;
-        public static int height = 720;
+        public static int width;
+        public static int height;
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

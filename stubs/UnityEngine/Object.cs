@@ -23,7 +23,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return Alive(o); }
         public override bool Equals(object o) { return ReferenceEquals(this, o); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         /// <summary>Leaves at the end of the frame.</summary>
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
@@ -104,8 +103,6 @@ namespace UnityEngine
             components.Add(transform);
             Engine.objects.Add(this);
         }
-
-        public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
         {
