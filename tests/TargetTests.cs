@@ -87,6 +87,7 @@ public class TargetTests : Play
 		var text = target.transform.FindChild("RemainingText").gameObject.AddComponent<TextMesh>();
 		text.gameObject.AddComponent<Renderer>();
 		var fog = target.transform.FindChild("Fog").gameObject.AddComponent<ParticleSystem>();
+		fog.startSize = 0;
 		var script = target.AddComponent<TargetScript>();
 		script.minimumTargetLifeTime = script.maximumTargetLifeTime = 8;
 		target.SetActive(true);
@@ -99,7 +100,7 @@ public class TargetTests : Play
 		script.TargetSpawned(true);
 		script.enabled = true;
 		var body = target.GetComponent<Renderer>();
-		Assert.Equal(10, fog.particleCount);
+		Assert.Equal(1.2f, fog.startSize);
 		Assert.Equal(0.192f, text.transform.localScale.x, 3);
 		Assert.Equal(1.2f, text.transform.localPosition.y, 3);
 		Do("wait 0.76");

@@ -1,14 +1,10 @@
-// Stand-in for the vehicle package's CarCamerasController: keeps the camera index and target it is given.
+// Stand-in for the vehicle package's CarCamerasController. The camera rig is not rebuilt, so
+// choosing a camera changes nothing.
 using UnityEngine;
 
 public class CarCamerasController : MonoBehaviour
 {
-	public int index;
-	public Transform target;
-
 	public void SetCamera(int index, Transform target, bool now)
 	{
-		this.index = index;
-		this.target = target;
 	}
 }

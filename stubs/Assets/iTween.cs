@@ -43,7 +43,7 @@ public class iTween : MonoBehaviour
 		return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise;
 	}
 
-	public static float Ease(EaseType type, float t)
+	static float Ease(EaseType type, float t)
 	{
 		if (type == EaseType.easeOutQuad) return -t * (t - 2);
 		t *= 2;

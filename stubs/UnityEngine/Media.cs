@@ -10,7 +10,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool isTrigger;
-        public bool enabled = true;
         public Vector3 center;
         public Vector3 size = Vector3.one;
 
@@ -139,8 +138,9 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public float startSize = 1;
-        public int particleCount;
-        public void Emit(int count) { particleCount += count; }
+
+        // Nothing is drawn, so nothing is emitted.
+        public void Emit(int count) { }
     }
 
     public class Camera : Behaviour
