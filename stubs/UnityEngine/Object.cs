@@ -30,7 +30,7 @@ namespace UnityEngine
         /// <summary>Copies the object with its children and components; the copy wakes at once.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            var source = (GameObject)original;
             var map = new Dictionary<Object, Object>();
             GameObject copy;
             Engine.building++;
@@ -45,7 +45,7 @@ namespace UnityEngine
                         Remap((Component)pair.Value, map);
             }
             finally { Engine.EndBuild(); }
-            return original is GameObject ? copy : map[original];
+            return copy;
         }
 
         static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> map)
