@@ -282,7 +282,7 @@ public static class Scenes
 		myGui.direksiyon.AddComponent<ButtonRotate>();
 		myGui.caractivate = MakeButton("CarSwitch", hud, myGui.CarSwitchClicked, false).gameObject;
 		myGui.craneactivate = MakeButton("CraneSwitch", hud, myGui.CraneSwitchClicked, false).gameObject;
-		myGui.yonGO = Make("Arrow", hud, active: false);
+		myGui.yonGO = Make("Arrow", truck, 0, 3, 0, active: false);
 		myGui.pauseButton = MakeButton("Pause", hud, null);
 		var bar = Make("ProgressBar", hud).AddComponent<progress>();
 		bar.emptyTex = Picture("bar_empty", 60, 20);

@@ -314,7 +314,7 @@ public class MyGUIScript : MonoBehaviour
 						CrateActivate (cloneobje, true);
 
 						// Before this point birkere_n1 is true, so the loading bonus is paid at
-						// most once. This class never sets it back to true, not even in ResetGame.
+						// most once a run; ResetGame sets it back to true.
 						if (birkere_n1) {
 								UpdateScore (true, 0); 
 								birkere_n1 = false;
@@ -722,6 +722,8 @@ public class MyGUIScript : MonoBehaviour
 				}
 
 				GameStats.instance.GetSetScore = 0;
+				birkere_n1 = true;
+				birkerebonus = true;
 		}
 
 		/// <summary>

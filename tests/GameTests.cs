@@ -142,6 +142,12 @@ public class GameTests : Play
 		Do("click OK", "click CraneSwitch", "click CarSwitch");
 		Assert.True(MyGUIScript.instance.CarMode);
 		Assert.Equal(loaded, Score);
+
+		Do("move Truck 20 1 84", "click Next", "wait 1.1", "move Crate1 20 2.5 -5", "move Crate2 20 2.5 -9");
+		int nextLevel = Score;
+		Do("wait 2.1");
+		Assert.Contains("Containers Loaded", Screen);
+		Assert.True(Score > nextLevel);
 	}
 
 	[Fact]
@@ -219,6 +225,7 @@ public class GameTests : Play
 		Assert.Contains("Distance: 40 m", Screen);
 		Assert.DoesNotContain("[CraneSwitch]", Screen);
 		var arrow = Engine.Find("Arrow").transform;
+		Near(new Vector3(20, 4, 40), arrow.position);
 		Near((new Vector3(20, 0, 80) - arrow.position).normalized, arrow.forward);
 
 		int driven = Score;
@@ -229,6 +236,11 @@ public class GameTests : Play
 		Assert.True(bonus > driven);
 		Do("wait 1");
 		Assert.Equal(bonus, Score);
+
+		Do("move Truck 20 1 84", "click Next", "wait 1.1", "move Crate1 20 2.5 -5", "move Crate2 20 2.5 -9", "wait 2.1", "click OK", "move Truck -30 1 62");
+		int nextLevel = Score;
+		Do("move Crate1 -30 2.5 57", "move Crate2 -30 2.5 53");
+		Assert.True(Score > nextLevel);
 	}
 
 	[Fact]
