@@ -77,7 +77,9 @@ public static class Program
 				Engine.Run(Number(words[1]));
 				return;
 			case "show":
-				Console.Write(Show());
+				if (words.Length == 1) Console.Write(Show());
+				else if (target == null) Console.WriteLine("No active object " + words[1]);
+				else Console.WriteLine(target.name + " at " + target.transform.position + " angles " + target.transform.eulerAngles + " scale " + target.transform.localScale);
 				return;
 			case "quit":
 				Application.Quit();
