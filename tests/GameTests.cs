@@ -143,9 +143,10 @@ public class GameTests : Play
 		Assert.True(MyGUIScript.instance.CarMode);
 		Assert.Equal(loaded, Score);
 
-		Do("move Truck 20 1 84", "click Next", "wait 1.1", "move Crate1 20 2.5 -5", "move Crate2 20 2.5 -9");
+		Do("move Truck 20 1 84", "click Next", "wait 1.1", "move Crate1 20 2.5 -5", "move Crate2 20 2.5 -9", "wait 1.9");
+		Assert.DoesNotContain("Containers Loaded", Screen);
 		int nextLevel = Score;
-		Do("wait 2.1");
+		Do("wait 0.2");
 		Assert.Contains("Containers Loaded", Screen);
 		Assert.True(Score > nextLevel);
 	}

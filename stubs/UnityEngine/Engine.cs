@@ -65,6 +65,9 @@ namespace UnityEngine
         /// <summary>One step: Start, FixedUpdate and contacts, Update, Invoke, coroutines, LateUpdate, OnGUI.</summary>
         public static void Frame()
         {
+            // A command runs between frames, as an event in the last frame's Update would: what it
+            // destroyed is gone before this frame's physics.
+            RemoveDestroyed();
             frame++;
             Time.deltaTime = 0.02f * Time.timeScale;
             clock += Time.deltaTime;
@@ -95,8 +98,7 @@ namespace UnityEngine
             Each("LateUpdate");
             GUI.Clear();
             Each("OnGUI");
-            foreach (var obj in toDestroy.ToList()) Remove(obj);
-            toDestroy.Clear();
+            RemoveDestroyed();
             foreach (var load in loads.ToList())
             {
                 load.Item1.progress = Math.Min(1f, load.Item1.progress + 0.25f);
@@ -160,6 +162,12 @@ namespace UnityEngine
         internal static void Destroy(Object obj)
         {
             if (!toDestroy.Contains(obj)) toDestroy.Add(obj);
+        }
+
+        static void RemoveDestroyed()
+        {
+            foreach (var obj in toDestroy.ToList()) Remove(obj);
+            toDestroy.Clear();
         }
 
         static void Remove(Object obj)
