@@ -83,6 +83,7 @@ namespace UnityEngine
             }
         }
 
+        // Angles in [0, 360); adding 0 turns -0 into 0.
         static float Wrap(float a) { a %= 360; return a < 0 ? a + 360 : a + 0f; }
 
         public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
