@@ -119,6 +119,7 @@ public class MyZoomOrbit : MonoBehaviour
 																} else { //tam tersi...
 																		distance -= (Vector2.Distance (touchZero.deltaPosition, touchOne.deltaPosition)) * pinchSpeed / 10.0f;
 																}
+																distance = Mathf.Clamp (distance, minDistance, maxDistance);
 									
 																lastDist = curDist;
 														}
@@ -135,6 +136,8 @@ public class MyZoomOrbit : MonoBehaviour
 												// covers about 8% of the remaining gap each frame.
 												transform.position = Vector3.Lerp (transform.position, position, cameraSpeed * Time.deltaTime);
 												transform.rotation = rotation;
+												// One pass a frame, however many touches are over buttongui.
+												break;
 						
 										}
 								}

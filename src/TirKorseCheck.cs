@@ -20,7 +20,7 @@ AttachOnCollision_QR2 _attachoncollision;
  void OnTriggerStay(Collider other){
  	// Counts only while the magnet holds nothing. Clearing the flag lets the 2 s delayed call fire
  	// once per arming.
- 	if(!_attachoncollision.BaglantiVarmi){
+ 	if(_attachoncollision==null || !_attachoncollision.BaglantiVarmi){
 		if(other.tag=="crate" && CheckCrateNumber() && tirKorseKontrol ){
 			tirKorseKontrol=false;
 			Invoke("KargoHazir",2f);

@@ -158,6 +158,13 @@ public class GameTests : Play
 		Assert.DoesNotContain("Containers Loaded", Screen);
 		Do("set Magnet BaglantiVarmi false", "wait 2.1");
 		Assert.Contains("Containers Loaded", Screen);
+
+		// With no magnet in the scene, nothing holds a load.
+		Program.Start();
+		while (Engine.Find("Magnet") == null) Engine.Frame();
+		Engine.Find("Magnet").tag = "Untagged";
+		Do("wait 0.1", "click 1", "wait 1.1", "move Crate1 20 2.5 -5", "move Crate2 20 2.5 -9", "wait 2.1");
+		Assert.Contains("Containers Loaded", Screen);
 	}
 
 	[Fact]

@@ -166,7 +166,9 @@ public class MenuTests : Play
 		Do("touch 100 100 10 100");
 		Near(new Vector3(10, 35, 0), orbit.eulerAngles);
 		Do("touch 100 100 -5 0 600 100 5 0");
-		Assert.Equal(2.5f, Get<MyZoomOrbit>("CraneCamera").distance, 3);
+		Assert.Equal(1.5f, Get<MyZoomOrbit>("CraneCamera").distance, 3);
+		Do("touch 100 100 2 0 150 100 -2 0");
+		Assert.Equal(1.1f, Get<MyZoomOrbit>("CraneCamera").distance, 3);
 	}
 
 	[Fact]
