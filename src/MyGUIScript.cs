@@ -174,8 +174,6 @@ public class MyGUIScript : MonoBehaviour
 		/// </summary>
 		public int timeRunningLowThreshold = 10;
 
-		private static System.Collections.Generic.Dictionary<string, int> zd; 
-
 		/// <summary>
 		/// Runs before any Start, so the instance and the start pose are ready before other scripts
 		/// act on them.
@@ -424,22 +422,14 @@ public class MyGUIScript : MonoBehaviour
 		/// <summary>
 		/// Atentions the window.
 		/// </summary>
-		/// <param name="stsbool">If set to <c>true</c> sts bool.</param>
+		/// <param name="durum">If set to <c>true</c> shows the window.</param>
 		/// <param name="btn">Button.</param>
 		/// <param name="txt">Text.</param>
-		private void  AttnWin (bool stsbool, string btn, string txt)
+		private void  AttnWin (bool durum, string btn, string txt)
 		{
 				// Any AttnWin call drives the shared overlay: showing it sets gameStart false,
 				// which stops Update, and hiding it sets gameStart true and restores timeScale to
 				// 1. Both happen only when attWindow is set.
-				bool durum;
-		
-				if (stsbool) {
-						durum = true;
-				} else {
-						durum = false;
-				}
-		
 				if (karanlik) {
 						karanlik.SetActive (durum);
 				}
@@ -629,15 +619,13 @@ public class MyGUIScript : MonoBehaviour
 		private void DisplayIngameStatistics (bool active)
 		{
 				int timeRemaining = LevelLogic.instance.GetRemainingTime ();
-				timerValue.text = GetTimeString (timeRemaining).ToString ();
+				timerValue.text = GetTimeString (timeRemaining);
 
 				if (timeRemaining <= timeRunningLowThreshold) {
-						// This is true only on the frame where Time.time passes a half-second mark
+						// The test is true only on the frame where Time.time passes a half-second mark
 						// (for example 12.48 to 12.51). While time is low, the red is therefore
 						// applied once per second.
-						bool b = (int)(Time.time + 0.5F) > (int)(Time.time - Time.deltaTime + 0.5F);
-						
-						if (b) {
+						if ((int)(Time.time + 0.5F) > (int)(Time.time - Time.deltaTime + 0.5F)) {
 							timerValue.color = Color.red;
 						}
 				} else {
