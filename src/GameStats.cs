@@ -78,8 +78,7 @@ public class GameStats : MonoBehaviour
     {
         get {
             // A missing key reads as 0.
-            int	levelToLoad = GetPrefsValueInt("LevelToLoad");
-            return levelToLoad;
+            return GetPrefsValueInt("LevelToLoad");
         }
         set {
             PlayerPrefs.SetInt("LevelToLoad", value);
@@ -157,7 +156,7 @@ public class GameStats : MonoBehaviour
 
     public bool IsHighscore()
     {
-        return (GetPrefsValueInt("highscore") == 1) ? true : false;
+        return GetPrefsValueInt("highscore") == 1;
     }
 
     public int GetLastLevelCompleted()

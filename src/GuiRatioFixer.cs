@@ -11,7 +11,7 @@ public class GuiRatioFixer : MonoBehaviour{
     void Start()
     {
         // Screen.height is assumed non-zero.
-        float AspectX = (float)Screen.width / (float)Screen.height;
+        float AspectX = (float)Screen.width / Screen.height;
 
         Vector3 scale = transform.localScale;
 

@@ -28,7 +28,7 @@ public class GuiTextureAspectRatio : MonoBehaviour
     {
             
         //Width/Height calculation
-        widthHeightRatio =  (float)Screen.width / (float)Screen.height;
+        widthHeightRatio =  (float)Screen.width / Screen.height;
         
         //Set new scale to be aspect ratio by 'scaleOnRatio' , and standard Y scale dependant on that ratio too 
         myTrans.localScale = new Vector3 (scaleOnRatio1.x , widthHeightRatio * scaleOnRatio1.y , 1f);

@@ -29,7 +29,7 @@ public class SwitchCameras : MonoBehaviour
 				camera.enabled = false;			
 			}
 			
-			cameras[idCamera].camera.enabled = true;
+			cameras[idCamera].enabled = true;
 		}
 	}
 	
