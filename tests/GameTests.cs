@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The game, scene 1: jobs 1 to 15.</summary>
+/// <summary>The game, scene 1.</summary>
 public class GameTests : Play
 {
 	static float Yaw(string name)

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu, scene 0, and the camera, touch and UI helpers: jobs 16 to 22.</summary>
+/// <summary>The menu, scene 0, and the camera, touch and UI helpers.</summary>
 public class MenuTests : Play
 {
 	[Fact]

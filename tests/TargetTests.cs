@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The target components, placed by the test as a caller would: jobs 23 and 24.</summary>
+/// <summary>The target components, placed by the test as a caller would.</summary>
 public class TargetTests : Play
 {
 	static GameObject Target(params Type[] components)
